@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+public class fireinstantiatescript : MonoBehaviour {
+	public GameObject  fireobj;
+	// Use this for initialization
+	void Start () {
+		// The first spawn comes after 10 s.
+		StartCoroutine("fire",10f);
+	}
+	IEnumerator fire(float waittime){
+		while(true)
+		{
+
+			yield return new WaitForSeconds(waittime);
+			// Each loop starts another coroutine, so spawners multiply: after each wait, one more
+			// chain is running.
+			StartCoroutine("fire",15f);
+			Instantiate(fireobj,transform.position,transform.rotation);
+		}
+	}
+}
