@@ -43,8 +43,8 @@ public class scoretext : MonoBehaviour
 	void Start () 
 	{
 		scorestext = this;
-		// The bow and arrow stay hidden before mission 6, or when comefromfirst is 1.
-		if(PlayerPrefs.GetInt("missionnum") < 6 || PlayerPrefs.GetInt("comefromfirst") == 1)
+		// The bow and arrow stay hidden before mission 6, or when comingfromfirst is 1.
+		if(PlayerPrefs.GetInt("missionnumber") < 6 || PlayerPrefs.GetInt("comingfromfirst") == 1)
 		{
 			bow.SetActive(false);
 			arrow.SetActive(false);
@@ -121,7 +121,7 @@ public class scoretext : MonoBehaviour
 	public void dogenough()
 	{
 		dogmotionscript.dogmo.dogen = true;
-		if(dog.gameObject.transform.position.z < GameObject.FindGameObjectWithTag("Player").transform.position.z)
+		if(dog.gameObject.transform.position.z > GameObject.FindGameObjectWithTag("Player").transform.position.z)
 		{
 			dog.gameObject.transform.position = new Vector3(dog.gameObject.transform.position.x,dog.gameObject.transform.position.y,dog.gameObject.transform.position.z - 0.5f);
 			dogenough();

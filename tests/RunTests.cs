@@ -8,13 +8,24 @@ public class RunTests {
 	public RunTests ()
 	{
 		PlayerLoop.Reset();
+		Scenes.Register();
+	}
+
+	[Fact]
+	public void ThePathOfTheStartEndsOnMissionTwoWithoutAnException ()
+	{
+		Program.Main();
+		Assert.Equal(0, PlayerLoop.errors);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(2, PlayerPrefs.GetInt("missionnumber"));
+		Assert.Equal(300 + 57, PlayerPrefs.GetInt("totalgamecoins"));
 	}
 
 	[Fact]
 	public void FpsReadoutDrawsTheSmoothedFrameTime ()
 	{
-		new GameObject("fps").AddComponent<FPSDisplay>();
-		for (int i = 0; i < 200; i++) PlayerLoop.Step(0.02f);
-		Assert.Equal(new[] { "20.0 ms (50 fps)" }, GUI.labels);
+		Scenes.Load("Arena");
+		Scenes.Run(4);
+		Assert.Contains("20.0 ms (50 fps)", GUI.labels);
 	}
 }

@@ -1,0 +1,237 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Builds the three levels the scripts load by name, MainMenu, Arena and gameendscene, as Unity's
+/// scene files would: every object a script references or finds by name or tag, active where the
+/// script needs it, each script placed. Blank objects stand in for art.
+/// </summary>
+public static class Scenes {
+	public const float frame = 0.02f;
+
+	/// <summary>
+	/// The objects of the level built last, by name; of several with one name, the last placed.
+	/// </summary>
+	public static Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
+
+	public static void Register ()
+	{
+		PlayerLoop.levels["MainMenu"] = MainMenu;
+		PlayerLoop.levels["Arena"] = Arena;
+		PlayerLoop.levels["gameendscene"] = gameendscene;
+	}
+
+	/// <summary>
+	/// Loads the level as the game does, then runs its first frame.
+	/// </summary>
+	public static void Load (string level)
+	{
+		Application.LoadLevel(level);
+		PlayerLoop.Step(frame);
+		PlayerLoop.Step(frame);
+	}
+
+	public static void Run (float seconds)
+	{
+		for (int i = (int)(seconds / frame + 0.5f); i > 0; i--) PlayerLoop.Step(frame);
+	}
+
+	/// <summary>
+	/// Two colliders touch: each object gets OnTriggerEnter with the other's collider.
+	/// </summary>
+	public static void Touch (GameObject a, GameObject b)
+	{
+		a.SendMessage("OnTriggerEnter", b.GetComponent<Collider>());
+		b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>());
+	}
+
+	public static void MainMenu ()
+	{
+		objects.Clear();
+		GameObject ui = Make("mainmenu", null);
+		mainmenuscript m = ui.AddComponent<mainmenuscript>();
+		Wire(m, ui, "menu stages missions perks armor soundcam playsound", true);
+		Wire(m, ui, "settings", false);
+		m.soundcam.AddComponent<AudioSource>();
+		m.playsound.AddComponent<AudioSource>();
+		Wire(m, m.menu, "run kill", true);
+		foreach (GameObject screen in new GameObject[] { m.stages, m.missions, m.perks, m.armor }) Label("money", screen, "");
+		Wire(m, m.missions, "missionint barselect bardeselect barselect1 bardeselect1 done1 done2", true);
+		// One panel a mission, each with its own skip prices, skip buttons and reward.
+		m.missionsnum = new GameObject[20];
+		for (int i = 0; i < 20; i++)
+		{
+			GameObject panel = m.missionsnum[i] = Make("mission" + (i + 1), m.missions);
+			panel.SetActive(false);
+			Label("skipmoney1", panel, "" + 100 * (i + 1));
+			Make("skip1", panel).AddComponent<UISprite>();
+			Label("skipmoney2", panel, "" + 150 * (i + 1));
+			Make("skip2", panel).AddComponent<UISprite>();
+			Label("rewardmoney", panel, "" + 250 * (i + 1));
+		}
+		Wire(m, m.perks, "perkamount perk1deselect perk2deselect perk3deselect perk4deselect", true);
+		Wire(m, m.perks, "perk1select perk2select perk3select perk4select enoughcash", false);
+		m.perkamount.text = "0";
+		Wire(m, m.armor, "weaponshow", true);
+		Wire(m, m.armor, "dogshow", false);
+		Wire(m, m.weaponshow, "gun1deselect gun2deselect gun3deselect gun4deselect", true);
+		Wire(m, m.weaponshow, "gun1select gun2select gun3select gun4select weapon1kit weapon2kit weapon3kit weapon4kit", false);
+		Wire(m, m.dogshow, "dog1deselect dog2deselect dog3deselect dog4deselect", true);
+		Wire(m, m.dogshow, "dog1select dog2select dog3select dog4select dog1kit dog2kit dog3kit dog4kit", false);
+		Wire(m, m.settings, "volumeselect musicselect", true);
+		Wire(m, m.settings, "volumedeselect musicdeselect", false);
+	}
+
+	public static void Arena ()
+	{
+		objects.Clear();
+		// The runner, tagged Player, carries the camera and the player's body, which the intro
+		// hides.
+		GameObject player = Make("Player", null);
+		player.tag = "Player";
+		player.AddComponent<Collider>();
+		GameObject playr = Make("playr", player);
+		playr.AddComponent<HealthController>();
+		GameObject cam = Make("Main Camera", player);
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		GameObject uiro = Make("uiro", null);
+		GameObject prefabs = Make("prefabs", null);
+		prefabs.SetActive(false);
+		Make("Fire", prefabs);
+		Make("Tracer", prefabs).tag = "tracer";
+
+		GameObject score = Make("score", null);
+		score.AddComponent<AudioSource>();
+		scoretext s = score.AddComponent<scoretext>();
+		s.playr = playr;
+		s.uiro = uiro;
+		Wire(s, uiro, "tens hunds thous tenths bullets", true);
+		Wire(s, null, "startcut", false);
+		Wire(s, null, "zombiesound endcutscene breaths gunperk gunaim", true);
+		Wire(s, s.endcutscene, "sprite1 sprite2 sprite3 sprite4 sprite5", false);
+		s.startcut.AddComponent<AudioSource>();
+		s.zombiesound.AddComponent<AudioSource>();
+		s.endcutscene.AddComponent<AudioSource>();
+		// The waves are found by tag, so they are active when the level starts.
+		foreach (string wave in new string[] { "two", "three", "four" }) Make(wave, null).tag = wave;
+		Make("gameplay", null).AddComponent<gameplayscript>();
+
+		GameObject place = Make("zombieplace", null);
+		place.transform.position = new Vector3(0, 0, 40);
+		Zombie("zombie", new Vector3(0, 0, 20), place);
+		Zombie("One", new Vector3(2, 0, 15), place);
+
+		GameObject saw = Make("chainsaw", playr);
+		saw.tag = "chainsaw";
+		saw.AddComponent<Collider>();
+		saw.AddComponent<Animator>();
+		saw.AddComponent<AudioSource>();
+		chainsawscript chainsaw = saw.AddComponent<chainsawscript>();
+		Wire(chainsaw, uiro, "chainsawlabel", false);
+		chainsaw.chainsawlabel.AddComponent<UILabel>();
+		Wire(chainsaw, playr, "dummy", true);
+
+		s.bow = Make("bow", null);
+		s.bow.AddComponent<bowgunscript>();
+		Make("Arrowdummy", null).transform.position = new Vector3(0.3f, 1.2f, 1);
+		s.arrow = Make("arrow", null);
+		s.arrow.tag = "arrow";
+		s.arrow.transform.position = new Vector3(0.3f, 1.2f, 1);
+		s.arrow.AddComponent<Collider>();
+		s.arrow.AddComponent<arrowscript>().bow = s.bow;
+
+		s.dog = Make("dog", null);
+		s.dog.tag = "dog";
+		s.dog.transform.position = new Vector3(1, 0, -3);
+		s.dog.AddComponent<Collider>();
+		s.dog.AddComponent<Animator>();
+		s.dog.AddComponent<AudioSource>();
+		s.dog.AddComponent<dogmotionscript>().player = player;
+		GameObject dogtrigger = Make("dogtrigger", null);
+		dogtrigger.AddComponent<Collider>();
+		dogtrigger.AddComponent<dogplayerscript>().dd = s.dog;
+
+		GameObject armor = Make("armor", null);
+		armor.transform.position = new Vector3(0, -0.3f, 10);
+		armorinstantiatescript pickup = armor.AddComponent<armorinstantiatescript>();
+		pickup.armor = armor;
+		pickup.guns = new GameObject[] { Make("gun1", armor), Make("gun2", armor), Make("gun3", armor), Make("gun4", armor) };
+
+		GameObject cable = Make("cable", null);
+		cable.transform.position = new Vector3(0, 3, 8);
+		cable.AddComponent<cablescript>().cable = Make("cableplace", null);
+		objects["cableplace"].transform.position = new Vector3(0, 3, 60);
+		GameObject grass = Make("grass", null);
+		grass.AddComponent<Collider>();
+		grassmovescript grassmove = grass.AddComponent<grassmovescript>();
+		grassmove.grass = grass;
+		grassmove.place = Make("grass2", null);
+		grassmove.place.transform.position = new Vector3(0, -3.2f, 20);
+		Make("fire", null).AddComponent<fireinstantiatescript>().fireobj = objects["Fire"];
+		terrainmovescript terrain = Make("terrain", null).AddComponent<terrainmovescript>();
+		Wire(terrain, terrain.gameObject, "terrain terrains", true);
+
+		breathaudioscript breath = Make("breath", null).AddComponent<breathaudioscript>();
+		Wire(breath, breath.gameObject, "zone ztwo zthree", true);
+		breath.zone.AddComponent<AudioSource>();
+		breath.one = new AudioClip { name = "breath one" };
+		breath.two = new AudioClip { name = "breath two" };
+		breath.three = new AudioClip { name = "breath three" };
+		Make("fps", null).AddComponent<FPSDisplay>();
+		Make("billboard", null).AddComponent<Billboard>();
+	}
+
+	public static void gameendscene ()
+	{
+		objects.Clear();
+		GameObject ui = Make("gameend", null);
+		gameendscript g = ui.AddComponent<gameendscript>();
+		Wire(g, ui, "dist money cash dummon dummymoney next", true);
+		g.dummymoney.AddComponent<UILabel>();
+	}
+
+	static void Zombie (string name, Vector3 at, GameObject place)
+	{
+		GameObject zombie = Make(name, null);
+		zombie.tag = "die";
+		zombie.transform.position = at;
+		zombie.AddComponent<Collider>();
+		zombie.AddComponent<Animator>();
+		zombiemotionscript motion = zombie.AddComponent<zombiemotionscript>();
+		motion.zombieplace = place;
+		zombie.AddComponent<diescript>().zombiee = motion;
+		Make(name + " blood", zombie).AddComponent<ParticleSystem>();
+	}
+
+	static GameObject Make (string name, GameObject parent)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		objects[name] = go;
+		return go;
+	}
+
+	static UILabel Label (string name, GameObject parent, string text)
+	{
+		UILabel label = Make(name, parent).AddComponent<UILabel>();
+		label.text = text;
+		return label;
+	}
+
+	/// <summary>
+	/// Places a child of parent for each named field of the script and wires it, as the inspector
+	/// does: a UILabel field gets a label, a GameObject field the object.
+	/// </summary>
+	static void Wire (MonoBehaviour script, GameObject parent, string names, bool active)
+	{
+		foreach (string name in names.Split(' '))
+		{
+			GameObject go = Make(name, parent);
+			go.SetActive(active);
+			FieldInfo field = script.GetType().GetField(name);
+			field.SetValue(script, field.FieldType == typeof(UILabel) ? (object)go.AddComponent<UILabel>() : go);
+		}
+	}
+}
