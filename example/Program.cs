@@ -87,12 +87,16 @@ public static class Program {
 		return GameObject.Find(name).GetComponent<UILabel>().text;
 	}
 
-	static string Panel (mainmenuscript menu)
+	/// <summary>
+	/// The names of the menu's shown panels, one when the menu is right.
+	/// </summary>
+	public static string Panel (mainmenuscript menu)
 	{
+		string shown = "";
 		foreach (GameObject panel in new GameObject[] { menu.menu, menu.stages, menu.missions, menu.perks, menu.armor })
 		{
-			if (panel.activeSelf) return panel.name;
+			if (panel.activeSelf) shown += (shown == "" ? "" : " and ") + panel.name;
 		}
-		return "none";
+		return shown;
 	}
 }
