@@ -100,7 +100,10 @@ public static class Scenes {
 		GameObject prefabs = Make("prefabs", null);
 		prefabs.SetActive(false);
 		Make("Fire", prefabs);
-		Make("Tracer", prefabs).tag = "tracer";
+		// The player's guns, not among these scripts, fire tracers.
+		GameObject tracer = Make("Tracer", prefabs);
+		tracer.tag = "tracer";
+		tracer.AddComponent<Collider>();
 
 		GameObject score = Make("score", null);
 		score.AddComponent<AudioSource>();
@@ -170,7 +173,7 @@ public static class Scenes {
 		grassmove.place = Make("grass2", null);
 		grassmove.place.transform.position = new Vector3(0, -3.2f, 20);
 		Make("fire", null).AddComponent<fireinstantiatescript>().fireobj = objects["Fire"];
-		terrainmovescript terrain = Make("terrain", null).AddComponent<terrainmovescript>();
+		terrainmovescript terrain = Make("ground", null).AddComponent<terrainmovescript>();
 		Wire(terrain, terrain.gameObject, "terrain terrains", true);
 
 		breathaudioscript breath = Make("breath", null).AddComponent<breathaudioscript>();

@@ -11,6 +11,41 @@ public class RunTests {
 		Scenes.Register();
 	}
 
+	static GameObject O (string name)
+	{
+		return Scenes.objects[name];
+	}
+
+	static int Pref (string key)
+	{
+		return PlayerPrefs.GetInt(key);
+	}
+
+	static void Frame ()
+	{
+		PlayerLoop.Step(Scenes.frame);
+	}
+
+	static void Click ()
+	{
+		PlayerLoop.Press(KeyCode.Mouse0);
+		Frame();
+	}
+
+	static scoretext Arena (int mission)
+	{
+		PlayerPrefs.SetInt("missionnumber", mission);
+		Scenes.Load("Arena");
+		return scoretext.scorestext;
+	}
+
+	static void Near (Vector3 expected, Vector3 actual)
+	{
+		Assert.Equal(expected.x, actual.x, 3);
+		Assert.Equal(expected.y, actual.y, 3);
+		Assert.Equal(expected.z, actual.z, 3);
+	}
+
 	[Fact]
 	public void ThePathOfTheStartEndsOnMissionTwoWithoutAnException ()
 	{
@@ -22,10 +57,444 @@ public class RunTests {
 	}
 
 	[Fact]
+	public void TheFirstRunPlaysTheIntroThenShowsThePlayerWithThePerks ()
+	{
+		PlayerPrefs.SetInt("comingfromfirst", 1);
+		PlayerPrefs.SetInt("ammoperk", 1);
+		PlayerPrefs.SetInt("dogperk", 1);
+		scoretext s = Arena(6);
+		Assert.True(s.startcut.activeSelf);
+		Assert.False(s.playr.activeSelf || s.uiro.activeSelf || s.dog.activeSelf || s.bow.activeSelf);
+		Assert.Equal(2, Pref("comingfromfirst"));
+		Scenes.Run(10.3f);
+		Assert.False(s.playr.activeSelf);
+		Scenes.Run(0.1f);
+		Assert.False(s.startcut.activeSelf);
+		Assert.True(s.playr.activeSelf && s.uiro.activeSelf && s.gunperk.activeSelf && s.dog.activeSelf);
+	}
+
+	[Fact]
+	public void OtherRunsShowThePlayerAtOnceAndSpendThePerks ()
+	{
+		PlayerPrefs.SetInt("ammoperk", 1);
+		PlayerPrefs.SetInt("dogperk", 1);
+		PlayerPrefs.SetInt("volume", 1);
+		scoretext s = Arena(1);
+		Assert.True(s.playr.activeSelf && s.uiro.activeSelf && s.gunperk.activeSelf && s.dog.activeSelf);
+		Assert.False(s.startcut.activeSelf);
+		Assert.Equal(0, Pref("ammoperk"));
+		Assert.Equal(0, Pref("dogperk"));
+		Assert.False(s.GetComponent<AudioSource>().enabled || s.zombiesound.GetComponent<AudioSource>().enabled || s.endcutscene.GetComponent<AudioSource>().enabled);
+	}
+
+	[Fact]
+	public void ThePerkDogLeavesAfterThirtySecondsAheadOrBehind ()
+	{
+		PlayerPrefs.SetInt("dogperk", 1);
+		scoretext s = Arena(1);
+		Scenes.Run(29.9f);
+		Assert.True(s.dog.activeSelf);
+		Assert.True(s.dog.transform.position.z > 0);
+		Scenes.Run(0.2f);
+		Assert.False(s.dog.activeSelf);
+		PlayerPrefs.SetInt("dogperk", 1);
+		s = Arena(1);
+		Scenes.Run(29.9f);
+		dogmotionscript.dogmo.dogen = true;
+		s.dog.transform.position = new Vector3(1, 0, -10);
+		Scenes.Run(0.2f);
+		Assert.False(s.dog.activeSelf);
+		Assert.Equal(0, PlayerLoop.errors);
+	}
+
+	[Fact]
+	public void BowAndArrowShowFromMissionSixOnly ()
+	{
+		scoretext s = Arena(5);
+		Assert.False(s.bow.activeSelf || s.arrow.activeSelf);
+		s = Arena(6);
+		Assert.True(s.bow.activeSelf && s.arrow.activeSelf);
+	}
+
+	[Fact]
+	public void TheDigitsMakeTheDistanceAndFillTheLabelsWithTheirCarries ()
+	{
+		scoretext s = Arena(1);
+		s.tensbool = true;
+		s.hundsscore = 8;
+		s.tensscore = 9;
+		s.ones = 7;
+		Frame();
+		Assert.Equal("897", s.runint);
+		Frame();
+		Assert.Equal("1007", s.runint);
+		Assert.True(s.thous.enabled && s.hunds.enabled && s.tens.enabled);
+		Assert.Equal("1", s.thous.text);
+		Assert.Equal("0", s.tens.text);
+		s.hundsscore = 3;
+		s.thousscore = 0;
+		Frame();
+		Assert.Equal("307", s.runint);
+		s.activ = true;
+		s.current = 12;
+		Frame();
+		Assert.True(s.bullets.enabled);
+		Assert.Equal("12", s.bullets.text);
+		s.current = 0;
+		Frame();
+		Assert.False(s.bullets.enabled);
+	}
+
+	[Fact]
+	public void DeathSavesTheRunOnceThenTheCutsceneLoadsTheEndScreen ()
+	{
+		PlayerPrefs.SetInt("totalscore", 1000);
+		PlayerPrefs.SetInt("totalgamecoins", 500);
+		scoretext s = Arena(1);
+		s.hundsscore = 3;
+		s.tensscore = 4;
+		s.ones = 5;
+		HealthController.healthcontroller.CurrentHP = 0;
+		Frame();
+		Frame();
+		Assert.Equal(345, Pref("score"));
+		Assert.Equal(1345, Pref("totalscore"));
+		Assert.Equal(37, Pref("gamecoins"));
+		Assert.Equal(537, Pref("totalgamecoins"));
+		Scenes.Run(0.14f);
+		Assert.True(s.endcutscene.activeSelf && s.sprite1.activeSelf);
+		Assert.False(s.playr.activeSelf || s.uiro.activeSelf || s.sprite2.activeSelf);
+		Scenes.Run(0.72f);
+		Assert.True(s.sprite2.activeSelf);
+		Assert.False(s.sprite3.activeSelf);
+		Scenes.Run(0.5f);
+		Assert.True(s.sprite3.activeSelf && s.sprite4.activeSelf && s.sprite5.activeSelf);
+		Assert.Equal("Arena", Application.loadedLevelName);
+		Scenes.Run(2.1f);
+		Assert.Equal("gameendscene", Application.loadedLevelName);
+		Assert.Equal(1345, Pref("totalscore"));
+	}
+
+	[Fact]
+	public void MissionElevenAddsTheDistanceToThe3000RunEveryFrame ()
+	{
+		scoretext s = Arena(11);
+		s.hundsscore = 3;
+		s.tensscore = 4;
+		s.ones = 5;
+		Frame();
+		Frame();
+		Assert.Equal(690, Pref("3000run"));
+	}
+
+	[Fact]
+	public void AMissionOfTheRunAdvancesWithBothTasksAndResetsThem ()
+	{
+		PlayerPrefs.SetInt("ammoperk", 1);
+		PlayerPrefs.SetInt("comingfromfirst", 1);
+		scoretext s = Arena(1);
+		Assert.Equal(1, Pref("task2"));
+		s.hundsscore = 5;
+		s.ones = 1;
+		Frame();
+		Frame();
+		Assert.Equal(1, Pref("mission1"));
+		Assert.Equal(2, Pref("missionnumber"));
+		PlayerPrefs.SetInt("gamecoins", 500);
+		Frame();
+		Assert.Equal(1, Pref("task1"));
+		Assert.Equal(2, Pref("missionnumber"));
+		PlayerPrefs.SetInt("killnumber", 2);
+		Frame();
+		Assert.Equal(3, Pref("missionnumber"));
+		Assert.Equal(0, Pref("task1"));
+		Assert.Equal(0, Pref("task2"));
+	}
+
+	[Fact]
+	public void EnemyWavesJoinAboveMissionTenAndFifteen ()
+	{
+		Arena(10);
+		Scenes.Run(0.1f);
+		Assert.False(O("two").activeSelf || O("three").activeSelf || O("four").activeSelf);
+		Arena(11);
+		Scenes.Run(0.1f);
+		Assert.True(O("two").activeSelf);
+		Assert.False(O("three").activeSelf || O("four").activeSelf);
+		Arena(16);
+		Scenes.Run(0.1f);
+		Assert.True(O("two").activeSelf && O("three").activeSelf && O("four").activeSelf);
+	}
+
+	[Fact]
+	public void ZombiesWalkAttackAndKillThePlayerAndGoBackOncePast ()
+	{
+		Arena(1);
+		PlayerPrefs.SetInt("killnumber", 3);
+		GameObject zombie = O("zombie");
+		Frame();
+		Near(new Vector3(0, 0, 20 - 0.02f), zombie.transform.position);
+		Near(new Vector3(2, 0, 15), O("One").transform.position);
+		Assert.Equal("Walk_5", zombie.GetComponent<Animator>().state);
+		Scenes.Touch(zombie, O("Player"));
+		Frame();
+		Assert.Equal("Attack_1", zombie.GetComponent<Animator>().state);
+		Assert.Equal(0, HealthController.healthcontroller.CurrentHP);
+		Assert.Equal(3, Pref("totalkill"));
+		zombie.transform.position = new Vector3(0, 0, -1);
+		Frame();
+		Near(O("zombieplace").transform.position, zombie.transform.position);
+		Frame();
+		Assert.Equal("Walk_5", zombie.GetComponent<Animator>().state);
+	}
+
+	[Fact]
+	public void AChainsawSwingKillsOneZombieWhichComesBackAtItsPlace ()
+	{
+		Arena(1);
+		GameObject zombie = O("zombie");
+		Click();
+		Scenes.Touch(O("chainsaw"), zombie);
+		Scenes.Touch(O("chainsaw"), O("One"));
+		Assert.Equal(1, Pref("killnumber"));
+		Assert.Equal("Getting_Hypershot", zombie.GetComponent<Animator>().state);
+		Assert.Equal(5, zombie.GetComponentInChildren<ParticleSystem>().emitted);
+		Assert.NotEqual("Getting_Hypershot", O("One").GetComponent<Animator>().state);
+		Scenes.Run(0.38f);
+		Assert.True(zombie.activeSelf);
+		Scenes.Run(0.06f);
+		Assert.False(zombie.activeSelf);
+		Scenes.Run(2.9f);
+		Assert.False(zombie.activeSelf);
+		Scenes.Run(0.2f);
+		Assert.True(zombie.activeSelf);
+		Near(O("zombieplace").transform.position, zombie.transform.position);
+	}
+
+	[Fact]
+	public void ArrowAndTracerKillsCountAnd75KillOnlyInMissionEighteen ()
+	{
+		Arena(18);
+		Click();
+		Scenes.Touch(O("arrow"), O("zombie"));
+		Assert.Equal(1, Pref("bowkill"));
+		Assert.Equal(1, Pref("75kill"));
+		Assert.Equal(1, Pref("killnumber"));
+		Assert.Equal("Getting_Hypershot", O("zombie").GetComponent<Animator>().state);
+		Arena(17);
+		GameObject tracer = (GameObject)Object.Instantiate(O("Tracer"), Vector3.zero, Quaternion.identity);
+		Scenes.Touch(tracer, O("One"));
+		Assert.Equal(1, Pref("onegun"));
+		Assert.Equal(1, Pref("killnumber"));
+		Assert.Equal(1, Pref("75kill"));
+		Assert.True(tracer == null);
+		Assert.Equal("Getting_Hypershot", O("One").GetComponent<Animator>().state);
+	}
+
+	[Fact]
+	public void TheDogKnocksAZombieDownUncounted ()
+	{
+		PlayerPrefs.SetInt("dogperk", 1);
+		Arena(1);
+		GameObject zombie = O("zombie");
+		Scenes.Touch(O("dog"), zombie);
+		Assert.Equal("Falling_Back", zombie.GetComponent<Animator>().state);
+		Assert.Equal("jump", O("dog").GetComponent<Animator>().state);
+		Scenes.Run(0.6f);
+		Assert.False(zombie.activeSelf);
+		Assert.Equal(0, Pref("killnumber"));
+		Scenes.Run(3);
+		Assert.True(zombie.activeSelf);
+	}
+
+	[Fact]
+	public void TheChainsawSwingsFourTimesAndResetsItsPose ()
+	{
+		Arena(4);
+		Assert.False(O("chainsawlabel").activeSelf);
+		Arena(5);
+		GameObject saw = O("chainsaw");
+		Assert.True(saw.activeSelf && O("chainsawlabel").activeSelf);
+		Click();
+		Assert.Equal("chainsaw", saw.GetComponent<Animator>().state);
+		Assert.True(chainsawscript.chainsawsscript.chainhit);
+		Assert.Equal(3, chainsawscript.chainsawsscript.chainsawcount);
+		Scenes.Run(0.18f);
+		Assert.Equal("chainsaw", saw.GetComponent<Animator>().state);
+		Scenes.Run(0.06f);
+		Assert.Null(saw.GetComponent<Animator>().state);
+		Assert.Equal("3", O("chainsawlabel").GetComponent<UILabel>().text);
+		for (int i = 0; i < 3; i++) Click();
+		Frame();
+		Assert.False(saw.activeSelf || O("chainsawlabel").activeSelf);
+	}
+
+	[Fact]
+	public void TheBowShootsOneArrowAtATimeElevenTimes ()
+	{
+		Arena(6);
+		GameObject arrow = O("arrow");
+		arrowscript bow = arrow.GetComponent<arrowscript>();
+		Vector3 dummy = O("Arrowdummy").transform.position;
+		Click();
+		Click();
+		Assert.Equal(1, bow.arrowcount);
+		Near(dummy + new Vector3(0, 0, 1), arrow.transform.position);
+		Scenes.Run(0.5f);
+		Near(dummy, arrow.transform.position);
+		for (int i = 1; i < 11; i++)
+		{
+			Scenes.Run(1);
+			Click();
+		}
+		Assert.Equal(11, bow.arrowcount);
+		Frame();
+		Assert.False(arrow.activeSelf || O("bow").activeSelf);
+		Arena(6);
+		O("arrow").GetComponent<arrowscript>().ok = true;
+		Frame();
+		Assert.False(O("arrow").activeSelf || O("bow").activeSelf);
+	}
+
+	[Fact]
+	public void AWeaponPickupBehindThePlayerMovesAheadWithANewGun ()
+	{
+		Arena(1);
+		GameObject armor = O("armor");
+		Assert.Equal(1, ShownGuns());
+		O("Player").transform.position = new Vector3(0, 0, 16);
+		Frame();
+		Near(new Vector3(0, -0.3f, 40), armor.transform.position);
+		Assert.Equal(1, ShownGuns());
+	}
+
+	static int ShownGuns ()
+	{
+		int shown = 0;
+		foreach (GameObject gun in O("armor").GetComponent<armorinstantiatescript>().guns)
+		{
+			if (gun.activeSelf) shown++;
+		}
+		return shown;
+	}
+
+	[Fact]
+	public void TheDogFollowsThePlayerPausesOnABiteAndFreezes ()
+	{
+		PlayerPrefs.SetInt("dogperk", 1);
+		Arena(1);
+		GameObject dog = O("dog");
+		dog.transform.position = new Vector3(-5, 0, -3);
+		Frame();
+		Near(new Vector3(-4.8f, 0, -2), dog.transform.position);
+		Assert.Equal("run", dog.GetComponent<Animator>().state);
+		dog.transform.position = new Vector3(0, 0, 1);
+		Frame();
+		Near(new Vector3(0, 0, 1.1f), dog.transform.position);
+		Scenes.Touch(dog, O("zombie"));
+		Scenes.Run(0.9f);
+		Near(new Vector3(0, 0, 1.1f), dog.transform.position);
+		Scenes.Run(0.2f);
+		Assert.True(dog.transform.position.z > 1.1f);
+		dogmotionscript.dogmo.dogen = true;
+		Vector3 frozen = dog.transform.position;
+		Frame();
+		Near(frozen, dog.transform.position);
+		Scenes.Touch(O("dogtrigger"), O("Player"));
+		Near(frozen + new Vector3(0, 0, 3), dog.transform.position);
+	}
+
+	[Fact]
+	public void TheLevelRecyclesCableAndGrassAndSpawnsFire ()
+	{
+		Arena(1);
+		O("Player").transform.position = new Vector3(0, 0, 9);
+		Frame();
+		Near(new Vector3(0, 3, 60), O("cable").transform.position);
+		O("grass").transform.position = new Vector3(1, 0, 30);
+		Scenes.Touch(O("grass"), O("Player"));
+		Near(new Vector3(1, -3.2f, 70), O("grass2").transform.position);
+		Scenes.Run(9.8f);
+		Assert.Null(GameObject.Find("Fire(Clone)"));
+		Scenes.Run(0.2f);
+		Assert.NotNull(GameObject.Find("Fire(Clone)"));
+		Assert.NotNull(O("ground").GetComponent<terrainmovescript>());
+		Assert.NotNull(O("bow").GetComponent<bowgunscript>());
+		Assert.Equal(0, PlayerLoop.errors);
+	}
+
+	[Fact]
+	public void BreathingPlaysOneTwoThreeTenSecondsApartUnlessMuted ()
+	{
+		Arena(1);
+		AudioSource zone = O("zone").GetComponent<AudioSource>();
+		breathaudioscript breath = O("breath").GetComponent<breathaudioscript>();
+		Scenes.Run(9.9f);
+		Assert.Null(zone.lastClip);
+		AudioClip[] clips = { breath.one, breath.two, breath.three, breath.one };
+		foreach (AudioClip clip in clips)
+		{
+			Scenes.Run(10);
+			Assert.Same(clip, zone.lastClip);
+		}
+		Assert.Equal(0.5f, zone.lastVolume);
+		PlayerPrefs.SetInt("volume", 1);
+		Arena(1);
+		Assert.False(O("zone").activeSelf || O("ztwo").activeSelf || O("zthree").activeSelf);
+	}
+
+	[Fact]
 	public void FpsReadoutDrawsTheSmoothedFrameTime ()
 	{
-		Scenes.Load("Arena");
+		Arena(1);
 		Scenes.Run(4);
 		Assert.Contains("20.0 ms (50 fps)", GUI.labels);
+	}
+
+	[Fact]
+	public void TheBillboardFacesAlongTheCameraView ()
+	{
+		Arena(1);
+		Transform cam = Camera.main.transform;
+		cam.LookAt(cam.position + Vector3.right, Vector3.up);
+		Transform board = O("billboard").transform;
+		Frame();
+		Near(Vector3.left, board.rotation * Vector3.forward);
+		Near(Vector3.up, board.rotation * Vector3.up);
+		Billboard billboard = board.GetComponent<Billboard>();
+		billboard.reverseFace = true;
+		billboard.axis = Billboard.Axis.left;
+		Frame();
+		Near(Vector3.right, board.rotation * Vector3.forward);
+		Near(Vector3.forward, board.rotation * Vector3.up);
+	}
+
+	[Fact]
+	public void TheEndScreenShowsTheRunThenItsCoinsAndNextLeadsToTheMissions ()
+	{
+		PlayerPrefs.SetInt("score", 345);
+		PlayerPrefs.SetInt("gamecoins", 37);
+		PlayerPrefs.SetInt("totalgamecoins", 537);
+		Scenes.Load("gameendscene");
+		gameendscript end = O("gameend").GetComponent<gameendscript>();
+		Assert.Equal("345  M", end.dist.text);
+		Assert.Equal("37", end.money.text);
+		Assert.False(end.dummymoney.activeSelf || end.next.activeSelf);
+		Scenes.Run(0.28f);
+		Assert.False(end.dummymoney.activeSelf);
+		Scenes.Run(0.04f);
+		Assert.True(end.dummymoney.activeSelf);
+		Assert.Equal("37", end.dummymoney.GetComponent<UILabel>().text);
+		Scenes.Run(0.38f);
+		Assert.False(end.next.activeSelf);
+		Scenes.Run(0.04f);
+		Assert.True(end.next.activeSelf);
+		Assert.False(end.dummymoney.activeSelf);
+		Assert.Equal("537", end.cash.text);
+		end.nexts();
+		Frame();
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(3, Pref("menunum"));
+		Assert.Equal(1, Pref("from"));
 	}
 }
