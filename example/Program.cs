@@ -72,7 +72,7 @@ public static class Program {
 		Console.WriteLine("exceptions written out: " + PlayerLoop.errors);
 	}
 
-	static int Pref (string key)
+	public static int Pref (string key)
 	{
 		return PlayerPrefs.GetInt(key);
 	}
@@ -82,7 +82,10 @@ public static class Program {
 		return go.activeInHierarchy ? "shown" : "hidden";
 	}
 
-	static string Text (string name)
+	/// <summary>
+	/// The text of the shown label of that name.
+	/// </summary>
+	public static string Text (string name)
 	{
 		return GameObject.Find(name).GetComponent<UILabel>().text;
 	}

@@ -26,11 +26,6 @@ public class MenuTests {
 		return PlayerPrefs.GetInt("totalgamecoins");
 	}
 
-	static string Shown (string name)
-	{
-		return GameObject.Find(name).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void FirstLaunchGrantsCoinsAndOpensTheMenuWithTheTotals ()
 	{
@@ -66,7 +61,7 @@ public class MenuTests {
 			typeof(mainmenuscript).GetMethod(buttons[i]).Invoke(m, null);
 			Frame();
 			Assert.Equal(panels[i], Program.Panel(m));
-			if (i < buttons.Length - 1) Assert.Equal("500", Shown("money"));
+			if (i < buttons.Length - 1) Assert.Equal("500", Program.Text("money"));
 		}
 		m.missionsnext();
 		Application.LoadLevel("gameendscene");

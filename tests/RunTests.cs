@@ -16,11 +16,6 @@ public class RunTests {
 		return Scenes.objects[name];
 	}
 
-	static int Pref (string key)
-	{
-		return PlayerPrefs.GetInt(key);
-	}
-
 	static void Frame ()
 	{
 		PlayerLoop.Step(Scenes.frame);
@@ -65,7 +60,7 @@ public class RunTests {
 		scoretext s = Arena(6);
 		Assert.True(s.startcut.activeSelf);
 		Assert.False(s.playr.activeSelf || s.uiro.activeSelf || s.dog.activeSelf || s.bow.activeSelf);
-		Assert.Equal(2, Pref("comingfromfirst"));
+		Assert.Equal(2, Program.Pref("comingfromfirst"));
 		Scenes.Run(10.3f);
 		Assert.False(s.playr.activeSelf);
 		Scenes.Run(0.1f);
@@ -82,8 +77,8 @@ public class RunTests {
 		scoretext s = Arena(1);
 		Assert.True(s.playr.activeSelf && s.uiro.activeSelf && s.gunperk.activeSelf && s.dog.activeSelf);
 		Assert.False(s.startcut.activeSelf);
-		Assert.Equal(0, Pref("ammoperk"));
-		Assert.Equal(0, Pref("dogperk"));
+		Assert.Equal(0, Program.Pref("ammoperk"));
+		Assert.Equal(0, Program.Pref("dogperk"));
 		Assert.False(s.GetComponent<AudioSource>().enabled || s.zombiesound.GetComponent<AudioSource>().enabled || s.endcutscene.GetComponent<AudioSource>().enabled);
 	}
 
@@ -157,10 +152,10 @@ public class RunTests {
 		HealthController.healthcontroller.CurrentHP = 0;
 		Frame();
 		Frame();
-		Assert.Equal(345, Pref("score"));
-		Assert.Equal(1345, Pref("totalscore"));
-		Assert.Equal(37, Pref("gamecoins"));
-		Assert.Equal(537, Pref("totalgamecoins"));
+		Assert.Equal(345, Program.Pref("score"));
+		Assert.Equal(1345, Program.Pref("totalscore"));
+		Assert.Equal(37, Program.Pref("gamecoins"));
+		Assert.Equal(537, Program.Pref("totalgamecoins"));
 		Scenes.Run(0.14f);
 		Assert.True(s.endcutscene.activeSelf && s.sprite1.activeSelf);
 		Assert.False(s.playr.activeSelf || s.uiro.activeSelf || s.sprite2.activeSelf);
@@ -172,7 +167,7 @@ public class RunTests {
 		Assert.Equal("Arena", Application.loadedLevelName);
 		Scenes.Run(2.1f);
 		Assert.Equal("gameendscene", Application.loadedLevelName);
-		Assert.Equal(1345, Pref("totalscore"));
+		Assert.Equal(1345, Program.Pref("totalscore"));
 	}
 
 	[Fact]
@@ -184,7 +179,7 @@ public class RunTests {
 		s.ones = 5;
 		Frame();
 		Frame();
-		Assert.Equal(690, Pref("3000run"));
+		Assert.Equal(690, Program.Pref("3000run"));
 	}
 
 	[Fact]
@@ -193,22 +188,22 @@ public class RunTests {
 		PlayerPrefs.SetInt("ammoperk", 1);
 		PlayerPrefs.SetInt("comingfromfirst", 1);
 		scoretext s = Arena(1);
-		Assert.Equal(1, Pref("task2"));
+		Assert.Equal(1, Program.Pref("task2"));
 		s.hundsscore = 5;
 		s.ones = 1;
 		Frame();
 		Frame();
-		Assert.Equal(1, Pref("mission1"));
-		Assert.Equal(2, Pref("missionnumber"));
+		Assert.Equal(1, Program.Pref("mission1"));
+		Assert.Equal(2, Program.Pref("missionnumber"));
 		PlayerPrefs.SetInt("gamecoins", 500);
 		Frame();
-		Assert.Equal(1, Pref("task1"));
-		Assert.Equal(2, Pref("missionnumber"));
+		Assert.Equal(1, Program.Pref("task1"));
+		Assert.Equal(2, Program.Pref("missionnumber"));
 		PlayerPrefs.SetInt("killnumber", 2);
 		Frame();
-		Assert.Equal(3, Pref("missionnumber"));
-		Assert.Equal(0, Pref("task1"));
-		Assert.Equal(0, Pref("task2"));
+		Assert.Equal(3, Program.Pref("missionnumber"));
+		Assert.Equal(0, Program.Pref("task1"));
+		Assert.Equal(0, Program.Pref("task2"));
 	}
 
 	[Fact]
@@ -240,7 +235,7 @@ public class RunTests {
 		Frame();
 		Assert.Equal("Attack_1", zombie.GetComponent<Animator>().state);
 		Assert.Equal(0, HealthController.healthcontroller.CurrentHP);
-		Assert.Equal(3, Pref("totalkill"));
+		Assert.Equal(3, Program.Pref("totalkill"));
 		zombie.transform.position = new Vector3(0, 0, -1);
 		Frame();
 		Near(O("zombieplace").transform.position, zombie.transform.position);
@@ -256,7 +251,7 @@ public class RunTests {
 		Click();
 		Scenes.Touch(O("chainsaw"), zombie);
 		Scenes.Touch(O("chainsaw"), O("One"));
-		Assert.Equal(1, Pref("killnumber"));
+		Assert.Equal(1, Program.Pref("killnumber"));
 		Assert.Equal("Getting_Hypershot", zombie.GetComponent<Animator>().state);
 		Assert.Equal(5, zombie.GetComponentInChildren<ParticleSystem>().emitted);
 		Assert.NotEqual("Getting_Hypershot", O("One").GetComponent<Animator>().state);
@@ -277,16 +272,16 @@ public class RunTests {
 		Arena(18);
 		Click();
 		Scenes.Touch(O("arrow"), O("zombie"));
-		Assert.Equal(1, Pref("bowkill"));
-		Assert.Equal(1, Pref("75kill"));
-		Assert.Equal(1, Pref("killnumber"));
+		Assert.Equal(1, Program.Pref("bowkill"));
+		Assert.Equal(1, Program.Pref("75kill"));
+		Assert.Equal(1, Program.Pref("killnumber"));
 		Assert.Equal("Getting_Hypershot", O("zombie").GetComponent<Animator>().state);
 		Arena(17);
 		GameObject tracer = (GameObject)Object.Instantiate(O("Tracer"), Vector3.zero, Quaternion.identity);
 		Scenes.Touch(tracer, O("One"));
-		Assert.Equal(1, Pref("onegun"));
-		Assert.Equal(1, Pref("killnumber"));
-		Assert.Equal(1, Pref("75kill"));
+		Assert.Equal(1, Program.Pref("onegun"));
+		Assert.Equal(1, Program.Pref("killnumber"));
+		Assert.Equal(1, Program.Pref("75kill"));
 		Assert.True(tracer == null);
 		Assert.Equal("Getting_Hypershot", O("One").GetComponent<Animator>().state);
 	}
@@ -302,7 +297,7 @@ public class RunTests {
 		Assert.Equal("jump", O("dog").GetComponent<Animator>().state);
 		Scenes.Run(0.6f);
 		Assert.False(zombie.activeSelf);
-		Assert.Equal(0, Pref("killnumber"));
+		Assert.Equal(0, Program.Pref("killnumber"));
 		Scenes.Run(3);
 		Assert.True(zombie.activeSelf);
 	}
@@ -494,7 +489,7 @@ public class RunTests {
 		end.nexts();
 		Frame();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		Assert.Equal(3, Pref("menunum"));
-		Assert.Equal(1, Pref("from"));
+		Assert.Equal(3, Program.Pref("menunum"));
+		Assert.Equal(1, Program.Pref("from"));
 	}
 }

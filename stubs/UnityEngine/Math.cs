@@ -23,8 +23,6 @@ namespace UnityEngine {
 
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public Vector3 normalized { get { return this * (1f / (float)Math.Sqrt(x * x + y * y + z * z)); } }
-
-		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
 	}
 
 	public struct Quaternion {
