@@ -164,8 +164,9 @@ public static class Scenes {
 
 		GameObject cable = Make("cable", null);
 		cable.transform.position = new Vector3(0, 3, 8);
-		cable.AddComponent<cablescript>().cable = Make("cableplace", null);
-		objects["cableplace"].transform.position = new Vector3(0, 3, 60);
+		GameObject cableplace = Make("cableplace", null);
+		cableplace.transform.position = new Vector3(0, 3, 60);
+		cable.AddComponent<cablescript>().cable = cableplace;
 		GameObject grass = Make("grass", null);
 		grass.AddComponent<Collider>();
 		grassmovescript grassmove = grass.AddComponent<grassmovescript>();
