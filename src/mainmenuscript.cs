@@ -678,10 +678,10 @@ public class mainmenuscript : MonoBehaviour {
 	
 	public void stageplaynow()
 	{
-		// The preference is set before missionscode runs, but the panel only becomes active in the
-		// next Update. GameObject.Find in missionscode therefore depends on the missions panel
-		// already being present in the scene.
+		// The missions panel is shown before missionscode runs, so that GameObject.Find there sees
+		// its skip labels; the next Update sets the other panels from the preference.
 		PlayerPrefs.SetInt("menunum",3);
+		missions.SetActive(true);
 		missionscode();
 	}
 	

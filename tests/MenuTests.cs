@@ -151,6 +151,23 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void PlayNowFromALaterMissionShowsItsPanelAndSkipPrices ()
+	{
+		PlayerPrefs.SetInt("missionnumber", 3);
+		Launch();
+		m.menuplay();
+		Frame();
+		m.gameObject.SendMessage("stageplaynow", null);
+		Frame();
+		Assert.Equal(0, PlayerLoop.errors);
+		Assert.Equal("missions", Program.Panel(m));
+		Assert.True(m.missionsnum[2].activeSelf);
+		Assert.Equal("300", Program.Text("skipmoney1"));
+		m.skip1code();
+		Assert.Equal(500 - 300, Coins());
+	}
+
+	[Fact]
 	public void WeaponAndDogButtonsSelectOneAndShowItsKit ()
 	{
 		Launch();
