@@ -69,7 +69,41 @@ public static class Program {
 		PlayerLoop.Step(Scenes.frame);
 		menu = Scenes.objects["mainmenu"].GetComponent<mainmenuscript>();
 		Console.WriteLine("> next: level " + Application.loadedLevelName + ", panel " + Panel(menu) + ", mission " + menu.missionint.text + " (" + (menu.missionsnum[1].activeSelf ? "its panel shown" : "its panel hidden") + "), money label " + Text("money"));
+
+		Scenes.Load("Inventory");
+		InvEquipment eq = Scenes.objects["character"].GetComponent<InvEquipment>();
+		UIItemStorage bag = Scenes.objects["bag"].GetComponent<UIItemStorage>();
+		Console.WriteLine("== Inventory, EquipItems equipped: " + Kit(eq, bag));
+		InvGameItem weapon = eq.GetItem(InvBaseItem.Slot.Weapon);
+		Scenes.objects["random"].SendMessage("OnClick", null);
+		InvGameItem drawn = eq.GetItem(InvBaseItem.Slot.Weapon) != weapon ? eq.GetItem(InvBaseItem.Slot.Weapon) : eq.GetItem(InvBaseItem.Slot.Shield);
+		Console.WriteLine("> click random: equipped " + Item(drawn) + " of quality " + (int)drawn.quality + "; " + Kit(eq, bag));
+		string[] clicks = { "weapon slot", "bag slot 1", "bag slot 2", "weapon slot", "bag slot 2" };
+		foreach (string click in clicks)
+		{
+			Scenes.objects[click].SendMessage("OnClick", null);
+			Console.WriteLine("> click " + click + ": " + Kit(eq, bag));
+		}
 		Console.WriteLine("exceptions written out: " + PlayerLoop.errors);
+	}
+
+	/// <summary>
+	/// The equipped items with the models at their points, the carried item and the bag's.
+	/// </summary>
+	static string Kit (InvEquipment eq, UIItemStorage bag)
+	{
+		return "weapon " + Item(eq.GetItem(InvBaseItem.Slot.Weapon)) + " (model " + Model("hand") + "), shield " + Item(eq.GetItem(InvBaseItem.Slot.Shield)) + " (model " + Model("arm") + "), carried " + Item(UIItemSlot.carried) + ", bag " + Item(bag.GetItem(0)) + " | " + Item(bag.GetItem(1));
+	}
+
+	static string Item (InvGameItem item)
+	{
+		return item == null ? "none" : item.baseItem.name + " level " + item.itemLevel;
+	}
+
+	static string Model (string point)
+	{
+		Transform[] found = Scenes.objects[point].GetComponentsInChildren<Transform>();
+		return found.Length > 1 ? found[1].gameObject.name : "none";
 	}
 
 	public static int Pref (string key)

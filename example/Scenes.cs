@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Builds the three levels the scripts load by name, MainMenu, Arena and gameendscene, as Unity's
 /// scene files would: every object a script references or finds by name or tag, active where the
-/// script needs it, each script placed. Blank objects stand in for art.
+/// script needs it, each script placed. Blank objects stand in for art. Inventory is a place for
+/// NGUI's inventory example scripts.
 /// </summary>
 public static class Scenes {
 	public const float frame = 0.02f;
@@ -20,6 +21,7 @@ public static class Scenes {
 		PlayerLoop.levels["MainMenu"] = MainMenu;
 		PlayerLoop.levels["Arena"] = Arena;
 		PlayerLoop.levels["gameendscene"] = gameendscene;
+		PlayerLoop.levels["Inventory"] = Inventory;
 	}
 
 	/// <summary>
@@ -194,6 +196,59 @@ public static class Scenes {
 		gameendscript g = ui.AddComponent<gameendscript>();
 		Wire(g, ui, "dist money cash dummon dummymoney next", true);
 		g.dummymoney.AddComponent<UILabel>();
+	}
+
+	/// <summary>
+	/// A character with a weapon and a shield point that EquipItems dresses, a database of three
+	/// items, a button equipping a random one, a weapon slot and a bag of two slots holding a shield.
+	/// </summary>
+	public static void Inventory ()
+	{
+		objects.Clear();
+		GameObject prefabs = Make("prefabs", null);
+		prefabs.SetActive(false);
+		InvDatabase db = Make("database", null).AddComponent<InvDatabase>();
+		db.items.Add(Item(1, "Sword", InvBaseItem.Slot.Weapon, 1, 5, prefabs));
+		db.items.Add(Item(2, "Shield", InvBaseItem.Slot.Shield, 2, 6, prefabs));
+		db.items.Add(Item(3, "Axe", InvBaseItem.Slot.Weapon, 4, 9, prefabs));
+		GameObject character = Make("character", null);
+		GameObject hand = Make("hand", character);
+		hand.transform.position = new Vector3(0.5f, 1, 0);
+		hand.AddComponent<InvAttachmentPoint>().slot = InvBaseItem.Slot.Weapon;
+		GameObject arm = Make("arm", character);
+		arm.transform.position = new Vector3(-0.5f, 1, 0);
+		arm.AddComponent<InvAttachmentPoint>().slot = InvBaseItem.Slot.Shield;
+		InvEquipment eq = character.AddComponent<InvEquipment>();
+		character.AddComponent<EquipItems>().itemIDs = new int[] { 1, 2 };
+		Make("random", null).AddComponent<EquipRandomItem>().equipment = eq;
+		UIEquipmentSlot weapon = Make("weapon slot", null).AddComponent<UIEquipmentSlot>();
+		weapon.equipment = eq;
+		weapon.slot = InvBaseItem.Slot.Weapon;
+		UIItemStorage bag = Make("bag", null).AddComponent<UIItemStorage>();
+		bag.slotCount = 2;
+		for (int i = 0; i < 2; i++)
+		{
+			UIStorageSlot slot = Make("bag slot " + (i + 1), bag.gameObject).AddComponent<UIStorageSlot>();
+			slot.storage = bag;
+			slot.slot = i;
+		}
+		InvGameItem stored = new InvGameItem(2, db.items[1]);
+		stored.itemLevel = 3;
+		bag.Replace(1, stored);
+		// The pointer comes into the level carrying nothing.
+		UIItemSlot.carried = null;
+	}
+
+	static InvBaseItem Item (int id, string name, InvBaseItem.Slot slot, int minLevel, int maxLevel, GameObject prefabs)
+	{
+		InvBaseItem item = new InvBaseItem();
+		item.id = id;
+		item.name = name;
+		item.slot = slot;
+		item.minItemLevel = minLevel;
+		item.maxItemLevel = maxLevel;
+		item.attachment = Make(name, prefabs);
+		return item;
 	}
 
 	static void Zombie (string name, Vector3 at, GameObject place)

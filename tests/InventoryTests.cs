@@ -3,60 +3,43 @@ using Xunit;
 
 public class InventoryTests {
 	GameObject character;
+	InvEquipment eq;
 	InvDatabase db;
-	InvBaseItem sword, axe, shield;
+	InvBaseItem sword, shield, axe;
 
 	public InventoryTests ()
 	{
 		PlayerLoop.Reset();
-		character = new GameObject("character");
-		Point("hand", InvBaseItem.Slot.Weapon);
-		Point("arm", InvBaseItem.Slot.Shield);
-		GameObject prefabs = new GameObject("prefabs");
-		prefabs.SetActive(false);
-		sword = Item(1, InvBaseItem.Slot.Weapon, prefabs, "Sword");
-		axe = Item(3, InvBaseItem.Slot.Weapon, prefabs, "Axe");
-		shield = Item(2, InvBaseItem.Slot.Shield, prefabs, "Shield");
-		db = new GameObject("db").AddComponent<InvDatabase>();
-		db.items.Add(sword);
-		db.items.Add(shield);
-	}
-
-	void Point (string name, InvBaseItem.Slot slot)
-	{
-		GameObject point = new GameObject(name);
-		point.transform.parent = character.transform;
-		point.transform.position = new Vector3((int)slot, 1, 0);
-		point.AddComponent<InvAttachmentPoint>().slot = slot;
-	}
-
-	static InvBaseItem Item (int id, InvBaseItem.Slot slot, GameObject prefabs, string prefab)
-	{
-		InvBaseItem item = new InvBaseItem();
-		item.id = id;
-		item.slot = slot;
-		item.minItemLevel = 3;
-		item.maxItemLevel = 5;
-		item.attachment = new GameObject(prefab);
-		item.attachment.transform.parent = prefabs.transform;
-		return item;
+		Scenes.Inventory();
+		character = Scenes.objects["character"];
+		eq = character.GetComponent<InvEquipment>();
+		db = Scenes.objects["database"].GetComponent<InvDatabase>();
+		sword = db.items[0];
+		shield = db.items[1];
+		axe = db.items[2];
 	}
 
 	static void Frame ()
 	{
-		PlayerLoop.Step(0.02f);
+		PlayerLoop.Step(Scenes.frame);
+	}
+
+	static void Click (string name)
+	{
+		Scenes.objects[name].SendMessage("OnClick", null);
 	}
 
 	[Fact]
 	public void EquipItemsEquipsTheKnownIDsWarnsOfOthersAndRemovesItself ()
 	{
-		character.AddComponent<EquipItems>().itemIDs = new int[] { 1, 99 };
+		Object.Destroy(eq);
+		character.GetComponent<EquipItems>().itemIDs = new int[] { 1, 99 };
 		Frame();
-		InvEquipment eq = character.GetComponent<InvEquipment>();
+		eq = character.GetComponent<InvEquipment>();
 		InvGameItem item = eq.GetItem(InvBaseItem.Slot.Weapon);
 		Assert.Same(sword, item.baseItem);
 		Assert.InRange((int)item.quality, 0, 11);
-		Assert.InRange(item.itemLevel, 3, 5);
+		Assert.InRange(item.itemLevel, sword.minItemLevel, sword.maxItemLevel);
 		Assert.Null(eq.GetItem(InvBaseItem.Slot.Shield));
 		Assert.Contains("Warning: Can't resolve the item ID of 99", Debug.messages);
 		Assert.Null(character.GetComponent<EquipItems>());
@@ -65,18 +48,20 @@ public class InventoryTests {
 	[Fact]
 	public void AClickEquipsARandomItemOfTheFirstDatabaseOnlyWithEquipmentAndItems ()
 	{
-		EquipRandomItem button = new GameObject("button").AddComponent<EquipRandomItem>();
+		EquipRandomItem button = Scenes.objects["random"].GetComponent<EquipRandomItem>();
 		Frame();
-		button.gameObject.SendMessage("OnClick", null);
-		InvEquipment eq = character.AddComponent<InvEquipment>();
+		eq.Replace(InvBaseItem.Slot.Weapon, null);
+		eq.Replace(InvBaseItem.Slot.Shield, null);
+		button.equipment = null;
+		Click("random");
 		button.equipment = eq;
-		button.gameObject.SendMessage("OnClick", null);
+		Click("random");
 		InvGameItem item = eq.GetItem(InvBaseItem.Slot.Weapon) ?? eq.GetItem(InvBaseItem.Slot.Shield);
 		Assert.Contains(item.baseItem, db.items);
 		Assert.Equal(db.items.IndexOf(item.baseItem), item.id);
 		db.items.Clear();
 		eq.Replace(item.baseItem.slot, null);
-		button.gameObject.SendMessage("OnClick", null);
+		Click("random");
 		Assert.Null(eq.GetItem(item.baseItem.slot));
 		Assert.Equal(0, PlayerLoop.errors);
 	}
@@ -84,9 +69,8 @@ public class InventoryTests {
 	[Fact]
 	public void TheEquippedItemsPrefabHangsAtThePointOfItsSlotUntilTheSlotEmpties ()
 	{
-		InvEquipment eq = character.AddComponent<InvEquipment>();
-		eq.Equip(new InvGameItem(1, sword));
-		GameObject hand = GameObject.Find("hand");
+		Frame();
+		GameObject hand = Scenes.objects["hand"];
 		GameObject held = GameObject.Find("Sword(Clone)");
 		Assert.Same(hand.transform, held.transform.parent);
 		Assert.Equal(hand.transform.position.x, held.transform.position.x);
@@ -100,32 +84,31 @@ public class InventoryTests {
 	[Fact]
 	public void ASlotClickSwapsTheCarriedItemWhereTheSlotTakesIt ()
 	{
-		InvEquipment eq = character.AddComponent<InvEquipment>();
-		UIEquipmentSlot weaponSlot = new GameObject("weapon slot").AddComponent<UIEquipmentSlot>();
-		weaponSlot.equipment = eq;
-		weaponSlot.slot = InvBaseItem.Slot.Weapon;
-		UIItemStorage storage = new GameObject("bag").AddComponent<UIItemStorage>();
-		UIStorageSlot bagSlot = new GameObject("bag slot").AddComponent<UIStorageSlot>();
-		bagSlot.storage = storage;
-		bagSlot.slot = 2;
-		InvGameItem carried = UIItemSlot.carried = new InvGameItem(1, sword);
-		weaponSlot.gameObject.SendMessage("OnClick", null);
-		Assert.Same(carried, eq.GetItem(InvBaseItem.Slot.Weapon));
+		Frame();
+		UIItemStorage bag = Scenes.objects["bag"].GetComponent<UIItemStorage>();
+		InvGameItem weapon = eq.GetItem(InvBaseItem.Slot.Weapon);
+		InvGameItem stored = bag.GetItem(1);
+		Click("weapon slot");
+		Assert.Same(weapon, UIItemSlot.carried);
+		Assert.Null(eq.GetItem(InvBaseItem.Slot.Weapon));
+		Click("bag slot 1");
+		Assert.Same(weapon, bag.GetItem(0));
+		Click("bag slot 2");
+		Assert.Same(stored, UIItemSlot.carried);
+		Click("weapon slot");
+		Assert.Same(stored, UIItemSlot.carried);
+		Assert.Null(eq.GetItem(InvBaseItem.Slot.Weapon));
+		Click("bag slot 1");
+		Assert.Same(weapon, UIItemSlot.carried);
+		Assert.Same(stored, bag.GetItem(0));
+		Click("weapon slot");
+		Assert.Same(weapon, eq.GetItem(InvBaseItem.Slot.Weapon));
 		Assert.Null(UIItemSlot.carried);
-		InvGameItem other = UIItemSlot.carried = new InvGameItem(2, shield);
-		weaponSlot.gameObject.SendMessage("OnClick", null);
-		Assert.Same(other, UIItemSlot.carried);
-		Assert.Same(carried, eq.GetItem(InvBaseItem.Slot.Weapon));
-		bagSlot.gameObject.SendMessage("OnClick", null);
-		Assert.Same(other, storage.GetItem(2));
-		UIItemSlot.carried = carried;
-		bagSlot.gameObject.SendMessage("OnClick", null);
-		Assert.Same(other, UIItemSlot.carried);
-		Assert.Same(carried, storage.GetItem(2));
-		bagSlot.storage = null;
-		weaponSlot.equipment = null;
-		bagSlot.gameObject.SendMessage("OnClick", null);
-		weaponSlot.gameObject.SendMessage("OnClick", null);
-		Assert.Same(other, UIItemSlot.carried);
+		UIItemSlot.carried = stored;
+		Scenes.objects["bag slot 1"].GetComponent<UIStorageSlot>().storage = null;
+		Scenes.objects["weapon slot"].GetComponent<UIEquipmentSlot>().equipment = null;
+		Click("bag slot 1");
+		Click("weapon slot");
+		Assert.Same(stored, UIItemSlot.carried);
 	}
 }

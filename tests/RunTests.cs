@@ -42,11 +42,12 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void ThePathOfTheStartEndsOnMissionTwoWithoutAnException ()
+	public void ThePathOfTheStartReachesMissionTwoAndEndsInTheInventoryWithoutAnException ()
 	{
 		Program.Main();
 		Assert.Equal(0, PlayerLoop.errors);
-		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal("Inventory", Application.loadedLevelName);
+		Assert.Null(UIItemSlot.carried);
 		Assert.Equal(2, PlayerPrefs.GetInt("missionnumber"));
 		Assert.Equal(300 + 57, PlayerPrefs.GetInt("totalgamecoins"));
 	}

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// An item kind in a database: the equipment slot it goes in, its level range and the prefab shown
-/// where it is attached.
+/// An item kind in a database: its name, the equipment slot it goes in, its level range and the
+/// prefab shown where it is attached.
 /// </summary>
 public class InvBaseItem {
 	public enum Slot { None, Weapon, Shield }
 
 	public int id;
+	public string name;
 	public Slot slot;
 	public int minItemLevel;
 	public int maxItemLevel;
