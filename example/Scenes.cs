@@ -56,7 +56,8 @@ public static class Scenes {
 		Wire(m, ui, "menu stages missions perks armor soundcam playsound", true);
 		Wire(m, ui, "settings", false);
 		m.soundcam.AddComponent<AudioSource>();
-		m.playsound.AddComponent<AudioSource>();
+		// The play sound sounds once its source is enabled.
+		m.playsound.AddComponent<AudioSource>().enabled = false;
 		Wire(m, m.menu, "run kill", true);
 		foreach (GameObject screen in new GameObject[] { m.stages, m.missions, m.perks, m.armor }) Label("money", screen, "");
 		Wire(m, m.missions, "missionint barselect bardeselect barselect1 bardeselect1 done1 done2", true);

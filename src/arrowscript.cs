@@ -24,13 +24,13 @@ public class arrowscript : MonoBehaviour {
             if (arrowcount < 11 && hit == false) {
                 arrowcount++;
                 hit = true;
+                Invoke("hits", 0.5f);	
             } 
         }
 	
         // Flies 0.5 units per frame while z is below 13, keeping Arrowdummy's height.
         if (this.gameObject.transform.position.z < 13 && hit == true) {
             this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, GameObject.Find("Arrowdummy").transform.position.y, this.gameObject.transform.position.z + 0.5f);
-            Invoke("hits", 0.5f);	
         }
     }
 	

@@ -49,7 +49,10 @@ public class chainsawscript : MonoBehaviour {
                 // Rebind after 0.21 s returns the Animator to its default pose, ending the swing.
                 Invoke("chain",0.21f);
                 this.gameObject.GetComponent<Animator>().Play("chainsaw");
-                this.gameObject.GetComponent<AudioSource>().enabled = true;
+                if (PlayerPrefs.GetInt("volume") == 0)
+                {
+                    this.gameObject.GetComponent<AudioSource>().enabled = true;
+                }
                 chainhit = true;
                 chainsawcount -= 1;
             }
@@ -58,5 +61,6 @@ public class chainsawscript : MonoBehaviour {
     public void chain()
     {
         this.gameObject.GetComponent<Animator>().Rebind ();
+        chainhit = false;
     }
 }

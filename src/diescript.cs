@@ -17,9 +17,9 @@ public class diescript : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		// notdie is set while a kill is in progress, so a player touching a dying enemy is not
-		// killed.
-		if(other.gameObject.tag == "Player" && !notdie)
+		// notdie is set while the dog's kill is in progress and dead while the enemy dies, so a
+		// player touching a dying enemy is not killed; back alive, the enemy kills again.
+		if(other.gameObject.tag == "Player" && !notdie && !zombiee.dead)
 		{
 			HealthController.healthcontroller.CurrentHP=0;
 			// The run's kills are added to the lifetime total when the player dies here.
@@ -44,6 +44,7 @@ public class diescript : MonoBehaviour {
 			killnumber ++ ;
 			PlayerPrefs.SetInt("killnumber",PlayerPrefs.GetInt("killnumber")+1);
 			chainsawscript.chainsawsscript.chainhit = false;
+			notdie = false;
 		}
         
         if (other.gameObject.tag == "arrow" && arrowscript.arrowsc.hit )
@@ -70,8 +71,8 @@ public class diescript : MonoBehaviour {
 			Destroy(other.gameObject);
 			notdie = true;
 			zombiee.die();
-			// notdie is cleared again right away, so afterwards the player can still be killed by
-			// touching this enemy.
+			// notdie is cleared again right away: dead now spares the player, and once back the
+			// enemy can kill again.
 			notdie = false;
         }
 		

@@ -5,7 +5,7 @@ public class fireinstantiatescript : MonoBehaviour {
 	public GameObject  fireobj;
 	// Use this for initialization
 	void Start () {
-		// The first spawn comes after 10 s.
+		// The first spawn comes after 10 s, then one every 15 s.
 		StartCoroutine("fire",10f);
 	}
 	IEnumerator fire(float waittime){
@@ -13,9 +13,7 @@ public class fireinstantiatescript : MonoBehaviour {
 		{
 
 			yield return new WaitForSeconds(waittime);
-			// Each loop starts another coroutine, so spawners multiply: after each wait, one more
-			// chain is running.
-			StartCoroutine("fire",15f);
+			waittime = 15f;
 			Instantiate(fireobj,transform.position,transform.rotation);
 		}
 	}

@@ -397,27 +397,27 @@ public class gameplayscript : MonoBehaviour {
 				}
 	}
 	/// <summary>
-	/// Each loop restarts the next wave coroutine again, so three and four pile up running copies;
-	/// SetActive(true) repeated is harmless.
+	/// Each wave coroutine starts the next one once, before its loop; SetActive(true) repeated is
+	/// harmless.
 	/// </summary>
 	IEnumerator two(float waittime){
+		// Wave three and four need a mission above 15 at scene start, wave two above 10.
+		if(missionnum > 15)
+		{
+			StartCoroutine("three",0f);
+		}
 		while(true)
 		{
 			yield return new WaitForSeconds(waittime);
-			// Wave three and four need a mission above 15 at scene start, wave two above 10.
-			if(missionnum > 15)
-			{
-				StartCoroutine("three",0f);
-			}
 			twos.SetActive(true);
 			
 		}
 	}
 	IEnumerator three(float waittime){
+		StartCoroutine("four",0f);
 		while(true)
 		{
 			yield return new WaitForSeconds(waittime);
-			StartCoroutine("four",0f);
 			threes.SetActive(true);
 		}
 	}

@@ -939,14 +939,17 @@ public class mainmenuscript : MonoBehaviour {
 	
 	public void perkplay()
 	{
-		// The comparison is strict. With 300 coins a 300-coin perk set does not start the level
-		// and shows the not-enough-coins panel instead.
-		if(perkintamt<PlayerPrefs.GetInt("totalgamecoins"))
+		// With at least as many coins as the price the level starts; with fewer it shows the
+		// not-enough-coins panel.
+		if(perkintamt<=PlayerPrefs.GetInt("totalgamecoins"))
 		{
 			// LoadLevel does not leave this method. The lines below still run in this frame, so
 			// the coin deduction and perk flags are saved before the next scene reads them.
 			Application.LoadLevel("Arena");
-			playsound.GetComponent<AudioSource>().enabled = true;
+			if(PlayerPrefs.GetInt("volume") == 0)
+			{
+				playsound.GetComponent<AudioSource>().enabled = true;
+			}
 			
 			// perkintamt only lives in this component. It starts at 0 every time the menu scene
 			// loads, so any earlier selection is not charged twice.

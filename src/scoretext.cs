@@ -93,7 +93,7 @@ public class scoretext : MonoBehaviour
 			playr.SetActive(true);
 			Debug.Log("hello");
 			uiro.SetActive(true);
-			// On this path each perk flag is cleared once used, so a bought perk lasts one run.
+			// Each perk flag is cleared once used, here or in anim, so a bought perk lasts one run.
 			if(PlayerPrefs.GetInt("ammoperk")==1)
 			{
 				gunperk.SetActive(true);
@@ -140,16 +140,44 @@ public class scoretext : MonoBehaviour
 		if(PlayerPrefs.GetInt("ammoperk")==1)
 			{
 				gunperk.SetActive(true);
+				PlayerPrefs.SetInt("ammoperk",0);
 			}
 			if(PlayerPrefs.GetInt("dogperk")==1)
 			{
 				dog.SetActive(true);
 				Invoke("dogenough",30);
+				PlayerPrefs.SetInt("dogperk",0);
 			}
 	}
 	
 	public void Update()
 	{
+		// Each higher label is enabled the first time it gets a carry. A digit carries at ten,
+		// before the distance below is made from the digits.
+		if(tensbool == true)
+		{
+			tens.enabled = true;
+			
+			if (tensscore == 10)
+			{
+				hunds.enabled = true;
+				hundsscore += 1;
+				hunds.text = hundsscore.ToString ();
+				tensscore = 0;
+			}
+			
+			if(hundsscore == 10)
+			{
+				hundsscore = 9;
+				thous.enabled = true;
+				thousscore += 1;
+				thous.text = thousscore.ToString();
+				hundsscore = 0;
+				hunds.text = hundsscore.ToString ();
+			}
+			tens.text = tensscore.ToString();
+		}
+		
 		// Leading zero digits are dropped. For example, thousands 0, hundreds 3, tens 4 and ones 0
 		// give "340".
 		if(thousscore != 0)
@@ -169,7 +197,8 @@ public class scoretext : MonoBehaviour
 			runint = "" + ones;
 		}
 		
-		if(PlayerPrefs.GetInt("missionnumber") == 11)
+		// In mission 11 the run's distance is added once, when the player dies.
+		if(PlayerPrefs.GetInt("missionnumber") == 11 && HealthController.healthcontroller.CurrentHP == 0 && PlayerPrefs.GetInt("hp")==1)
 		{
 			PlayerPrefs.SetInt("3000run",int.Parse(scorestext.runint) + PlayerPrefs.GetInt("3000run"));
 		}
@@ -185,30 +214,6 @@ public class scoretext : MonoBehaviour
 			// gamecoins has to be written first, because this line adds it to the running total.
 			PlayerPrefs.SetInt("totalgamecoins",PlayerPrefs.GetInt("gamecoins") + PlayerPrefs.GetInt("totalgamecoins"));
 			Invoke("end",0.1f);
-		}
-		
-		// Each higher label is enabled the first time it gets a carry.
-		if(tensbool == true)
-		{
-			tens.enabled = true;
-			tens.text = tensscore.ToString();
-			
-			if (tensscore == 9)
-			{
-				hunds.enabled = true;
-				hundsscore += 1;
-				hunds.text = hundsscore.ToString ();
-				tensscore = 0;
-			}
-			
-			if(hundsscore == 9)
-			{
-				hundsscore = 9;
-				thous.enabled = true;
-				thousscore += 1;
-				thous.text = thousscore.ToString();
-				hundsscore = 0;
-			}
 		}
 		
 		if(activ == false)

@@ -203,6 +203,7 @@ public class MenuTests {
 	[Fact]
 	public void PerksAddToThePriceAndPlayChargesItAndLoadsTheArena ()
 	{
+		PlayerPrefs.SetInt("volume", 1);
 		Launch();
 		m.perk1();
 		m.perk4();
@@ -215,6 +216,7 @@ public class MenuTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("ammoperk"));
 		Assert.Equal(1, PlayerPrefs.GetInt("dogperk"));
 		m.perkplay();
+		Assert.False(m.playsound.GetComponent<AudioSource>().enabled);
 		Frame();
 		Assert.Equal("Arena", Application.loadedLevelName);
 		Assert.Equal(300, Coins());
@@ -224,17 +226,24 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void PlayWithCoinsEqualToThePriceShowsNotEnoughCash ()
+	public void PlayWithFewerCoinsThanThePriceShowsNotEnoughCash ()
 	{
 		Launch();
-		PlayerPrefs.SetInt("totalgamecoins", 200);
+		PlayerPrefs.SetInt("totalgamecoins", 199);
 		m.perk1();
 		m.perk3();
 		m.perkplay();
 		Frame();
 		Assert.True(m.enoughcash.activeSelf);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		Assert.Equal(200, Coins());
+		Assert.Equal(199, Coins());
+		PlayerPrefs.SetInt("totalgamecoins", 0);
+		m.perk1();
+		m.perk3();
+		m.perkplay();
+		Frame();
+		Assert.Equal("Arena", Application.loadedLevelName);
+		Assert.Equal(0, Coins());
 	}
 
 	[Fact]

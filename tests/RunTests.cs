@@ -122,6 +122,11 @@ public class RunTests {
 		s.ones = 7;
 		Frame();
 		Assert.Equal("897", s.runint);
+		Assert.Equal("9", s.tens.text);
+		s.tensscore = 10;
+		Frame();
+		Assert.Equal("907", s.runint);
+		s.tensscore = 10;
 		Frame();
 		Assert.Equal("1007", s.runint);
 		Assert.True(s.thous.enabled && s.hunds.enabled && s.tens.enabled);
@@ -172,15 +177,20 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void MissionElevenAddsTheDistanceToThe3000RunEveryFrame ()
+	public void MissionElevenAddsTheRunsDistanceToThe3000RunOnce ()
 	{
+		PlayerPrefs.SetInt("3000run", 100);
 		scoretext s = Arena(11);
 		s.hundsscore = 3;
 		s.tensscore = 4;
 		s.ones = 5;
 		Frame();
 		Frame();
-		Assert.Equal(690, Program.Pref("3000run"));
+		Assert.Equal(100, Program.Pref("3000run"));
+		HealthController.healthcontroller.CurrentHP = 0;
+		Frame();
+		Frame();
+		Assert.Equal(445, Program.Pref("3000run"));
 	}
 
 	[Fact]
@@ -220,6 +230,9 @@ public class RunTests {
 		Arena(16);
 		Scenes.Run(0.1f);
 		Assert.True(O("two").activeSelf && O("three").activeSelf && O("four").activeSelf);
+		int running = PlayerLoop.coroutines;
+		Scenes.Run(1);
+		Assert.Equal(running, PlayerLoop.coroutines);
 	}
 
 	[Fact]
@@ -242,6 +255,22 @@ public class RunTests {
 		Near(O("zombieplace").transform.position, zombie.transform.position);
 		Frame();
 		Assert.Equal("Walk_5", zombie.GetComponent<Animator>().state);
+	}
+
+	[Fact]
+	public void ADeadZombieSparesThePlayerAndKillsAgainOnceBack ()
+	{
+		Arena(1);
+		GameObject tracer = (GameObject)Object.Instantiate(O("Tracer"), Vector3.zero, Quaternion.identity);
+		Scenes.Touch(tracer, O("One"));
+		Scenes.Touch(O("One"), O("Player"));
+		Click();
+		Scenes.Touch(O("chainsaw"), O("zombie"));
+		Scenes.Touch(O("zombie"), O("Player"));
+		Assert.Equal(100, HealthController.healthcontroller.CurrentHP);
+		Scenes.Run(3.5f);
+		Scenes.Touch(O("zombie"), O("Player"));
+		Assert.Equal(0, HealthController.healthcontroller.CurrentHP);
 	}
 
 	[Fact]
@@ -323,6 +352,10 @@ public class RunTests {
 		for (int i = 0; i < 3; i++) Click();
 		Frame();
 		Assert.False(saw.activeSelf || O("chainsawlabel").activeSelf);
+		PlayerPrefs.SetInt("volume", 1);
+		Arena(5);
+		Click();
+		Assert.False(O("chainsaw").GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]
@@ -338,7 +371,11 @@ public class RunTests {
 		Near(dummy + new Vector3(0, 0, 1), arrow.transform.position);
 		Scenes.Run(0.5f);
 		Near(dummy, arrow.transform.position);
-		for (int i = 1; i < 11; i++)
+		Click();
+		Scenes.Run(0.1f);
+		Near(dummy + new Vector3(0, 0, 3), arrow.transform.position);
+		Scenes.Run(0.5f);
+		for (int i = 2; i < 11; i++)
 		{
 			Scenes.Run(1);
 			Click();
@@ -414,6 +451,14 @@ public class RunTests {
 		Assert.Null(GameObject.Find("Fire(Clone)"));
 		Scenes.Run(0.2f);
 		Assert.NotNull(GameObject.Find("Fire(Clone)"));
+		Scenes.Run(45);
+		int fires = 0;
+		for (GameObject fire = GameObject.Find("Fire(Clone)"); fire != null; fire = GameObject.Find("Fire(Clone)"))
+		{
+			fire.name = "counted";
+			fires++;
+		}
+		Assert.Equal(4, fires);
 		Assert.NotNull(O("ground").GetComponent<terrainmovescript>());
 		Assert.NotNull(O("bow").GetComponent<bowgunscript>());
 		Assert.Equal(0, PlayerLoop.errors);
