@@ -77,8 +77,8 @@ public class zombiemotionscript : MonoBehaviour
 	
 	public void die()
 	{
-		attackanim = true;;
-		shotanim = false;;
+		attackanim = true;
+		shotanim = false;
 		gameObject.GetComponent<Animator>().Play("Getting_Hypershot");
 		gameObject.GetComponentInChildren<ParticleSystem>().Emit(5);
 		// Setting dead makes Update start the removal sequence.
@@ -87,8 +87,8 @@ public class zombiemotionscript : MonoBehaviour
 	
 	public void died()
 	{
-		dead = false;;
-		gameObject.transform.position = zombieplace.transform.position;;
+		dead = false;
+		gameObject.transform.position = zombieplace.transform.position;
 		gameObject.SetActive(true);
 	}
 }
