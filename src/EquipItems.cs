@@ -22,7 +22,7 @@ public class EquipItems : MonoBehaviour
 			if (eq == null) eq = gameObject.AddComponent<InvEquipment>();
 
 			// Random.Range with int bounds excludes the maximum, so quality is 0 to 11.
-			int quality = 12;
+			int qualities = 12;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -32,7 +32,7 @@ public class EquipItems : MonoBehaviour
 				if (baseItem != null)
 				{
 					InvGameItem item = new InvGameItem(id, baseItem);
-					item.quality = (InvGameItem.Quality)Random.Range(0, quality);
+					item.quality = (InvGameItem.Quality)Random.Range(0, qualities);
 					item.itemLevel = (NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel));
 					eq.Equip(item);
 				}
