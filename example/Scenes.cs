@@ -63,7 +63,7 @@ public static class Scenes {
 		Wire(m, m.missions, "missionint barselect bardeselect barselect1 bardeselect1 done1 done2", true);
 		// One panel a mission, each with its own skip prices, skip buttons and reward.
 		m.missionsnum = new GameObject[20];
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < m.missionsnum.Length; i++)
 		{
 			GameObject panel = m.missionsnum[i] = Make("mission" + (i + 1), m.missions);
 			panel.SetActive(false);
@@ -227,7 +227,7 @@ public static class Scenes {
 		weapon.slot = InvBaseItem.Slot.Weapon;
 		UIItemStorage bag = Make("bag", null).AddComponent<UIItemStorage>();
 		bag.slotCount = 2;
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < bag.slotCount; i++)
 		{
 			UIStorageSlot slot = Make("bag slot " + (i + 1), bag.gameObject).AddComponent<UIStorageSlot>();
 			slot.storage = bag;

@@ -38,7 +38,7 @@ public class InventoryTests {
 		eq = character.GetComponent<InvEquipment>();
 		InvGameItem item = eq.GetItem(InvBaseItem.Slot.Weapon);
 		Assert.Same(sword, item.baseItem);
-		Assert.InRange((int)item.quality, 0, 11);
+		Assert.InRange(item.quality, InvGameItem.Quality.Lowest, InvGameItem.Quality.Highest);
 		Assert.InRange(item.itemLevel, sword.minItemLevel, sword.maxItemLevel);
 		Assert.Null(eq.GetItem(InvBaseItem.Slot.Shield));
 		Assert.Contains("Warning: Can't resolve the item ID of 99", Debug.messages);
