@@ -197,14 +197,13 @@ public class scoretext : MonoBehaviour
 			runint = "" + ones;
 		}
 		
-		// In mission 11 the run's distance is added once, when the player dies.
-		if(PlayerPrefs.GetInt("missionnumber") == 11 && HealthController.healthcontroller.CurrentHP == 0 && PlayerPrefs.GetInt("hp")==1)
-		{
-			PlayerPrefs.SetInt("3000run",int.Parse(scorestext.runint) + PlayerPrefs.GetInt("3000run"));
-		}
-		
 		if(HealthController.healthcontroller.CurrentHP == 0 && PlayerPrefs.GetInt("hp")==1)
 		{
+			// In mission 11 the run's distance is added once, when the player dies.
+			if(PlayerPrefs.GetInt("missionnumber") == 11)
+			{
+				PlayerPrefs.SetInt("3000run",int.Parse(scorestext.runint) + PlayerPrefs.GetInt("3000run"));
+			}
 			PlayerPrefs.SetInt("hp",0);
 			PlayerPrefs.SetInt("score",int.Parse(runint));
 			PlayerPrefs.SetInt("totalscore",PlayerPrefs.GetInt("totalscore") + int.Parse(runint));
