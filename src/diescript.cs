@@ -39,7 +39,6 @@ public class diescript : MonoBehaviour {
 		// chainhit is consumed here, so one swing counts for at most one enemy.
 		if(other.gameObject.tag == "chainsaw" && chainsawscript.chainsawsscript.chainhit)
 		{
-			notdie = true;
 			zombiee.die();
 			killnumber ++ ;
 			PlayerPrefs.SetInt("killnumber",PlayerPrefs.GetInt("killnumber")+1);
@@ -69,10 +68,9 @@ public class diescript : MonoBehaviour {
 					PlayerPrefs.SetInt("75kill",PlayerPrefs.GetInt("75kill")+1);
 					}
 			Destroy(other.gameObject);
-			notdie = true;
 			zombiee.die();
-			// notdie is cleared again right away: dead now spares the player, and once back the
-			// enemy can kill again.
+			// notdie is cleared, as after a chainsaw kill: dead now spares the player, and once
+			// back the enemy can kill again.
 			notdie = false;
         }
 		
