@@ -168,7 +168,6 @@ public class scoretext : MonoBehaviour
 			
 			if(hundsscore == 10)
 			{
-				hundsscore = 9;
 				thous.enabled = true;
 				thousscore += 1;
 				thous.text = thousscore.ToString();
