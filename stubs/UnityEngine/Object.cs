@@ -203,7 +203,7 @@ namespace UnityEngine {
 		internal bool started;
 
 		/// <summary>
-		/// Calls the named method once delay seconds have passed, even while the object is
+		/// Calls the named method once time seconds have passed, even while the object is
 		/// inactive.
 		/// </summary>
 		public void Invoke(string methodName, float time)
@@ -259,7 +259,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Turns the transform so that its forward points at target and its up leans toward
+		/// Turns the transform so that its forward points at worldPosition and its up leans toward
 		/// worldUp.
 		/// </summary>
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
