@@ -11,7 +11,10 @@ public class RunTests {
 		Scenes.Register();
 	}
 
-	static GameObject O (string name)
+	/// <summary>
+	/// The object of the level built last with that name, shown or hidden.
+	/// </summary>
+	static GameObject Named (string name)
 	{
 		return Scenes.objects[name];
 	}
@@ -222,14 +225,14 @@ public class RunTests {
 	{
 		Arena(10);
 		Scenes.Run(0.1f);
-		Assert.False(O("two").activeSelf || O("three").activeSelf || O("four").activeSelf);
+		Assert.False(Named("two").activeSelf || Named("three").activeSelf || Named("four").activeSelf);
 		Arena(11);
 		Scenes.Run(0.1f);
-		Assert.True(O("two").activeSelf);
-		Assert.False(O("three").activeSelf || O("four").activeSelf);
+		Assert.True(Named("two").activeSelf);
+		Assert.False(Named("three").activeSelf || Named("four").activeSelf);
 		Arena(16);
 		Scenes.Run(0.1f);
-		Assert.True(O("two").activeSelf && O("three").activeSelf && O("four").activeSelf);
+		Assert.True(Named("two").activeSelf && Named("three").activeSelf && Named("four").activeSelf);
 		int running = PlayerLoop.coroutines;
 		Scenes.Run(1);
 		Assert.Equal(running, PlayerLoop.coroutines);
@@ -240,19 +243,19 @@ public class RunTests {
 	{
 		Arena(1);
 		PlayerPrefs.SetInt("killnumber", 3);
-		GameObject zombie = O("zombie");
+		GameObject zombie = Named("zombie");
 		Frame();
 		Near(new Vector3(0, 0, 20 - 0.02f), zombie.transform.position);
-		Near(new Vector3(2, 0, 15), O("One").transform.position);
+		Near(new Vector3(2, 0, 15), Named("One").transform.position);
 		Assert.Equal("Walk_5", zombie.GetComponent<Animator>().state);
-		Scenes.Touch(zombie, O("Player"));
+		Scenes.Touch(zombie, Named("Player"));
 		Frame();
 		Assert.Equal("Attack_1", zombie.GetComponent<Animator>().state);
 		Assert.Equal(0, HealthController.healthcontroller.CurrentHP);
 		Assert.Equal(3, Program.Pref("totalkill"));
 		zombie.transform.position = new Vector3(0, 0, -1);
 		Frame();
-		Near(O("zombieplace").transform.position, zombie.transform.position);
+		Near(Named("zombieplace").transform.position, zombie.transform.position);
 		Frame();
 		Assert.Equal("Walk_5", zombie.GetComponent<Animator>().state);
 	}
@@ -261,15 +264,15 @@ public class RunTests {
 	public void ADeadZombieSparesThePlayerAndKillsAgainOnceBack ()
 	{
 		Arena(1);
-		GameObject tracer = (GameObject)Object.Instantiate(O("Tracer"), Vector3.zero, Quaternion.identity);
-		Scenes.Touch(tracer, O("One"));
-		Scenes.Touch(O("One"), O("Player"));
+		GameObject tracer = (GameObject)Object.Instantiate(Named("Tracer"), Vector3.zero, Quaternion.identity);
+		Scenes.Touch(tracer, Named("One"));
+		Scenes.Touch(Named("One"), Named("Player"));
 		Click();
-		Scenes.Touch(O("chainsaw"), O("zombie"));
-		Scenes.Touch(O("zombie"), O("Player"));
+		Scenes.Touch(Named("chainsaw"), Named("zombie"));
+		Scenes.Touch(Named("zombie"), Named("Player"));
 		Assert.Equal(100, HealthController.healthcontroller.CurrentHP);
 		Scenes.Run(3.5f);
-		Scenes.Touch(O("zombie"), O("Player"));
+		Scenes.Touch(Named("zombie"), Named("Player"));
 		Assert.Equal(0, HealthController.healthcontroller.CurrentHP);
 	}
 
@@ -277,14 +280,14 @@ public class RunTests {
 	public void AChainsawSwingKillsOneZombieWhichComesBackAtItsPlace ()
 	{
 		Arena(1);
-		GameObject zombie = O("zombie");
+		GameObject zombie = Named("zombie");
 		Click();
-		Scenes.Touch(O("chainsaw"), zombie);
-		Scenes.Touch(O("chainsaw"), O("One"));
+		Scenes.Touch(Named("chainsaw"), zombie);
+		Scenes.Touch(Named("chainsaw"), Named("One"));
 		Assert.Equal(1, Program.Pref("killnumber"));
 		Assert.Equal("Getting_Hypershot", zombie.GetComponent<Animator>().state);
 		Assert.Equal(5, zombie.GetComponentInChildren<ParticleSystem>().emitted);
-		Assert.NotEqual("Getting_Hypershot", O("One").GetComponent<Animator>().state);
+		Assert.NotEqual("Getting_Hypershot", Named("One").GetComponent<Animator>().state);
 		Scenes.Run(0.38f);
 		Assert.True(zombie.activeSelf);
 		Scenes.Run(0.06f);
@@ -293,7 +296,7 @@ public class RunTests {
 		Assert.False(zombie.activeSelf);
 		Scenes.Run(0.2f);
 		Assert.True(zombie.activeSelf);
-		Near(O("zombieplace").transform.position, zombie.transform.position);
+		Near(Named("zombieplace").transform.position, zombie.transform.position);
 	}
 
 	[Fact]
@@ -301,19 +304,19 @@ public class RunTests {
 	{
 		Arena(18);
 		Click();
-		Scenes.Touch(O("arrow"), O("zombie"));
+		Scenes.Touch(Named("arrow"), Named("zombie"));
 		Assert.Equal(1, Program.Pref("bowkill"));
 		Assert.Equal(1, Program.Pref("75kill"));
 		Assert.Equal(1, Program.Pref("killnumber"));
-		Assert.Equal("Getting_Hypershot", O("zombie").GetComponent<Animator>().state);
+		Assert.Equal("Getting_Hypershot", Named("zombie").GetComponent<Animator>().state);
 		Arena(17);
-		GameObject tracer = (GameObject)Object.Instantiate(O("Tracer"), Vector3.zero, Quaternion.identity);
-		Scenes.Touch(tracer, O("One"));
+		GameObject tracer = (GameObject)Object.Instantiate(Named("Tracer"), Vector3.zero, Quaternion.identity);
+		Scenes.Touch(tracer, Named("One"));
 		Assert.Equal(1, Program.Pref("onegun"));
 		Assert.Equal(1, Program.Pref("killnumber"));
 		Assert.Equal(1, Program.Pref("75kill"));
 		Assert.True(tracer == null);
-		Assert.Equal("Getting_Hypershot", O("One").GetComponent<Animator>().state);
+		Assert.Equal("Getting_Hypershot", Named("One").GetComponent<Animator>().state);
 	}
 
 	[Fact]
@@ -321,10 +324,10 @@ public class RunTests {
 	{
 		PlayerPrefs.SetInt("dogperk", 1);
 		Arena(1);
-		GameObject zombie = O("zombie");
-		Scenes.Touch(O("dog"), zombie);
+		GameObject zombie = Named("zombie");
+		Scenes.Touch(Named("dog"), zombie);
 		Assert.Equal("Falling_Back", zombie.GetComponent<Animator>().state);
-		Assert.Equal("jump", O("dog").GetComponent<Animator>().state);
+		Assert.Equal("jump", Named("dog").GetComponent<Animator>().state);
 		Scenes.Run(0.6f);
 		Assert.False(zombie.activeSelf);
 		Assert.Equal(0, Program.Pref("killnumber"));
@@ -336,10 +339,10 @@ public class RunTests {
 	public void TheChainsawSwingsFourTimesAndResetsItsPose ()
 	{
 		Arena(4);
-		Assert.False(O("chainsawlabel").activeSelf);
+		Assert.False(Named("chainsawlabel").activeSelf);
 		Arena(5);
-		GameObject saw = O("chainsaw");
-		Assert.True(saw.activeSelf && O("chainsawlabel").activeSelf);
+		GameObject saw = Named("chainsaw");
+		Assert.True(saw.activeSelf && Named("chainsawlabel").activeSelf);
 		Click();
 		Assert.Equal("chainsaw", saw.GetComponent<Animator>().state);
 		Assert.True(chainsawscript.chainsawsscript.chainhit);
@@ -348,23 +351,23 @@ public class RunTests {
 		Assert.Equal("chainsaw", saw.GetComponent<Animator>().state);
 		Scenes.Run(0.06f);
 		Assert.Null(saw.GetComponent<Animator>().state);
-		Assert.Equal("3", O("chainsawlabel").GetComponent<UILabel>().text);
+		Assert.Equal("3", Named("chainsawlabel").GetComponent<UILabel>().text);
 		for (int i = 0; i < 3; i++) Click();
 		Frame();
-		Assert.False(saw.activeSelf || O("chainsawlabel").activeSelf);
+		Assert.False(saw.activeSelf || Named("chainsawlabel").activeSelf);
 		PlayerPrefs.SetInt("volume", 1);
 		Arena(5);
 		Click();
-		Assert.False(O("chainsaw").GetComponent<AudioSource>().enabled);
+		Assert.False(Named("chainsaw").GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]
 	public void TheBowShootsOneArrowAtATimeElevenTimes ()
 	{
 		Arena(6);
-		GameObject arrow = O("arrow");
+		GameObject arrow = Named("arrow");
 		arrowscript bow = arrow.GetComponent<arrowscript>();
-		Vector3 dummy = O("Arrowdummy").transform.position;
+		Vector3 dummy = Named("Arrowdummy").transform.position;
 		Click();
 		Click();
 		Assert.Equal(1, bow.arrowcount);
@@ -382,20 +385,20 @@ public class RunTests {
 		}
 		Assert.Equal(11, bow.arrowcount);
 		Frame();
-		Assert.False(arrow.activeSelf || O("bow").activeSelf);
+		Assert.False(arrow.activeSelf || Named("bow").activeSelf);
 		Arena(6);
-		O("arrow").GetComponent<arrowscript>().ok = true;
+		Named("arrow").GetComponent<arrowscript>().ok = true;
 		Frame();
-		Assert.False(O("arrow").activeSelf || O("bow").activeSelf);
+		Assert.False(Named("arrow").activeSelf || Named("bow").activeSelf);
 	}
 
 	[Fact]
 	public void AWeaponPickupBehindThePlayerMovesAheadWithANewGun ()
 	{
 		Arena(1);
-		GameObject armor = O("armor");
+		GameObject armor = Named("armor");
 		Assert.Equal(1, ShownGuns());
-		O("Player").transform.position = new Vector3(0, 0, 16);
+		Named("Player").transform.position = new Vector3(0, 0, 16);
 		Frame();
 		Near(new Vector3(0, -0.3f, 40), armor.transform.position);
 		Assert.Equal(1, ShownGuns());
@@ -404,7 +407,7 @@ public class RunTests {
 	static int ShownGuns ()
 	{
 		int shown = 0;
-		foreach (GameObject gun in O("armor").GetComponent<armorinstantiatescript>().guns)
+		foreach (GameObject gun in Named("armor").GetComponent<armorinstantiatescript>().guns)
 		{
 			if (gun.activeSelf) shown++;
 		}
@@ -416,7 +419,7 @@ public class RunTests {
 	{
 		PlayerPrefs.SetInt("dogperk", 1);
 		Arena(1);
-		GameObject dog = O("dog");
+		GameObject dog = Named("dog");
 		dog.transform.position = new Vector3(-5, 0, -3);
 		Frame();
 		Near(new Vector3(-4.8f, 0, -2), dog.transform.position);
@@ -424,7 +427,7 @@ public class RunTests {
 		dog.transform.position = new Vector3(0, 0, 1);
 		Frame();
 		Near(new Vector3(0, 0, 1.1f), dog.transform.position);
-		Scenes.Touch(dog, O("zombie"));
+		Scenes.Touch(dog, Named("zombie"));
 		Scenes.Run(0.9f);
 		Near(new Vector3(0, 0, 1.1f), dog.transform.position);
 		Scenes.Run(0.2f);
@@ -433,7 +436,7 @@ public class RunTests {
 		Vector3 frozen = dog.transform.position;
 		Frame();
 		Near(frozen, dog.transform.position);
-		Scenes.Touch(O("dogtrigger"), O("Player"));
+		Scenes.Touch(Named("dogtrigger"), Named("Player"));
 		Near(frozen + new Vector3(0, 0, 3), dog.transform.position);
 	}
 
@@ -441,12 +444,12 @@ public class RunTests {
 	public void TheLevelRecyclesCableAndGrassAndSpawnsFire ()
 	{
 		Arena(1);
-		O("Player").transform.position = new Vector3(0, 0, 9);
+		Named("Player").transform.position = new Vector3(0, 0, 9);
 		Frame();
-		Near(new Vector3(0, 3, 60), O("cable").transform.position);
-		O("grass").transform.position = new Vector3(1, 0, 30);
-		Scenes.Touch(O("grass"), O("Player"));
-		Near(new Vector3(1, -3.2f, 70), O("grass2").transform.position);
+		Near(new Vector3(0, 3, 60), Named("cable").transform.position);
+		Named("grass").transform.position = new Vector3(1, 0, 30);
+		Scenes.Touch(Named("grass"), Named("Player"));
+		Near(new Vector3(1, -3.2f, 70), Named("grass2").transform.position);
 		Scenes.Run(9.8f);
 		Assert.Null(GameObject.Find("Fire(Clone)"));
 		Scenes.Run(0.2f);
@@ -459,8 +462,8 @@ public class RunTests {
 			fires++;
 		}
 		Assert.Equal(4, fires);
-		Assert.NotNull(O("ground").GetComponent<terrainmovescript>());
-		Assert.NotNull(O("bow").GetComponent<bowgunscript>());
+		Assert.NotNull(Named("ground").GetComponent<terrainmovescript>());
+		Assert.NotNull(Named("bow").GetComponent<bowgunscript>());
 		Assert.Equal(0, PlayerLoop.errors);
 	}
 
@@ -468,8 +471,8 @@ public class RunTests {
 	public void BreathingPlaysOneTwoThreeTenSecondsApartUnlessMuted ()
 	{
 		Arena(1);
-		AudioSource zone = O("zone").GetComponent<AudioSource>();
-		breathaudioscript breath = O("breath").GetComponent<breathaudioscript>();
+		AudioSource zone = Named("zone").GetComponent<AudioSource>();
+		breathaudioscript breath = Named("breath").GetComponent<breathaudioscript>();
 		Scenes.Run(9.9f);
 		Assert.Null(zone.lastClip);
 		AudioClip[] clips = { breath.one, breath.two, breath.three, breath.one };
@@ -481,7 +484,7 @@ public class RunTests {
 		Assert.Equal(0.5f, zone.lastVolume);
 		PlayerPrefs.SetInt("volume", 1);
 		Arena(1);
-		Assert.False(O("zone").activeSelf || O("ztwo").activeSelf || O("zthree").activeSelf);
+		Assert.False(Named("zone").activeSelf || Named("ztwo").activeSelf || Named("zthree").activeSelf);
 	}
 
 	[Fact]
@@ -498,7 +501,7 @@ public class RunTests {
 		Arena(1);
 		Transform cam = Camera.main.transform;
 		cam.LookAt(cam.position + Vector3.right, Vector3.up);
-		Transform board = O("billboard").transform;
+		Transform board = Named("billboard").transform;
 		Frame();
 		Near(Vector3.left, board.rotation * Vector3.forward);
 		Near(Vector3.up, board.rotation * Vector3.up);
@@ -517,7 +520,7 @@ public class RunTests {
 		PlayerPrefs.SetInt("gamecoins", 37);
 		PlayerPrefs.SetInt("totalgamecoins", 537);
 		Scenes.Load("gameendscene");
-		gameendscript end = O("gameend").GetComponent<gameendscript>();
+		gameendscript end = Named("gameend").GetComponent<gameendscript>();
 		Assert.Equal("345  M", end.dist.text);
 		Assert.Equal("37", end.money.text);
 		Assert.False(end.dummymoney.activeSelf || end.next.activeSelf);
